@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// The processor reports the outcome back through the purchase's RecordResolution.
+    /// </summary>
+    public interface ICustomInAppPurchaseProcessor {
+        void ProcessInAppPurchase(ICustomInAppPurchase purchase);
+    }
+}

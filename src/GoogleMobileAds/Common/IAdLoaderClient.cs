@@ -1,0 +1,13 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common {
+    /// <summary>
+    /// LoadAd returns void, so its result arrives only through these two events.
+    /// </summary>
+    internal interface IAdLoaderClient {
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+        void LoadAd(AdRequest request);
+    }
+}

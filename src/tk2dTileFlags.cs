@@ -1,0 +1,11 @@
+/// <summary>
+/// Each flag is a single bit (1&lt;&lt;24, 1&lt;&lt;25, 1&lt;&lt;26), so they combine with | and
+/// leave the lower 24 bits free.
+/// </summary>
+[System.Flags]
+public enum tk2dTileFlags {
+    None = 0,
+    FlipX = 16777216,
+    FlipY = 33554432,
+    Rot90 = 67108864,
+}
