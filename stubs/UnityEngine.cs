@@ -119,10 +119,8 @@ namespace UnityEngine {
 		public void SendMessage (string methodName, object value = null) {
 			bool received = false;
 			foreach (Component c in components.ToArray ()) {
-				MethodInfo m = c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (m == null) continue;
-				m.Invoke (c, m.GetParameters ().Length == 0 ? null : new object[] { value });
-				received = true;
+				MonoBehaviour b = c as MonoBehaviour;
+				if (b != null && b.Call (methodName, value)) received = true;
 			}
 			if (!received) Debug.Log ("SendMessage " + methodName + " has no receiver!");
 		}
@@ -150,7 +148,12 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		internal bool started;
-		readonly List<KeyValuePair<IEnumerator, float>> waiting = new List<KeyValuePair<IEnumerator, float>> ();
+		readonly List<Waiting> waiting = new List<Waiting> ();
+
+		class Waiting {
+			public IEnumerator routine;
+			public float left;
+		}
 
 		public static void print (object message) { Debug.Log (message); }
 
@@ -169,21 +172,24 @@ namespace UnityEngine {
 		public void StartCoroutine (IEnumerator routine) {
 			if (routine.MoveNext ()) {
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				waiting.Add (new KeyValuePair<IEnumerator, float> (routine, wait == null ? 0f : wait.seconds));
+				waiting.Add (new Waiting { routine = routine, left = wait == null ? 0f : wait.seconds });
 			}
 		}
 
-		internal void Call (string methodName) {
+		/// <summary>Calls that method, public or private, if the script has it.</summary>
+		internal bool Call (string methodName, object value = null) {
 			MethodInfo m = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m != null) m.Invoke (this, null);
+			if (m == null) return false;
+			m.Invoke (this, m.GetParameters ().Length == 0 ? null : new object[] { value });
+			return true;
 		}
 
 		internal void Tick () {
-			foreach (KeyValuePair<IEnumerator, float> w in waiting.ToArray ()) {
+			foreach (Waiting w in waiting.ToArray ()) {
+				w.left -= Time.deltaTime;
+				if (w.left > 0f) continue;
 				waiting.Remove (w);
-				float left = w.Value - Time.deltaTime;
-				if (left > 0f) waiting.Add (new KeyValuePair<IEnumerator, float> (w.Key, left));
-				else StartCoroutine (w.Key);
+				StartCoroutine (w.routine);
 			}
 		}
 	}
