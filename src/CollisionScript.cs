@@ -558,6 +558,8 @@ public class CollisionScript : MonoBehaviour {
 			//level 3: after 4 seconds of animation, control goes back to the player
 			if (PlayerPrefs.GetInt ("levelConditions") == 3 && t2 > 4f) 
 			{
+				anim.SetActive (false);
+
 				// int_count advances only when a checkpoint cutscene ends, which is what
 				// OnTriggerEnter uses to choose the next branch.
 				int_count += 1;

@@ -250,8 +250,9 @@ public class play: MonoBehaviour {
 	{
 		TsAdsManager.ShowAdmobInterstitial ();
 		TsAdsManager.VisibleAdmob ();
-		// Reset before loading, because timeScale carries over into the menu scene.
+		// Reset before loading, because timeScale and the audio pause carry over into the menu scene.
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		Application.LoadLevel("menu");
 	}
 	void replay_game()
@@ -309,12 +310,13 @@ public class play: MonoBehaviour {
 	}
 	/// <summary>
 	/// Both keys advance together, e.g. finishing level 3 stores 4 in "Level" and in
-	/// "levelConditions" before returning to level selection.
+	/// "levelConditions" before returning to level selection. A higher "Level" is kept.
 	/// </summary>
 	void next_level()
 	{	int level_id = PlayerPrefs.GetInt ("levelConditions");
 		print("You was playing level"+level_id);
-		PlayerPrefs.SetInt ("Level",level_id+1);
+		if (PlayerPrefs.GetInt ("Level") < level_id+1)
+			PlayerPrefs.SetInt ("Level",level_id+1);
 		PlayerPrefs.SetInt ("levelConditions",level_id+1);
 		Application.LoadLevel ("levelselection");
 	}

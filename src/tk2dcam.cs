@@ -50,6 +50,8 @@ public class tk2dcam : MonoBehaviour {
 
 		// Uses scaled time, so the countdown stops while timeScale is 0.
 		count -= Time.deltaTime;
+		if (count < 0)
+			count = 0;
 		// Despite the names, these hold minutes and seconds: a count of 125.7 gives 2 and 5, shown
 		// as "02:05".
 		float calc_Seconds = Mathf.FloorToInt (count / 60);

@@ -199,6 +199,10 @@ public class JobTests {
 		Assert.Equal (4, PlayerPrefs.GetInt ("levelConditions"));
 		Assert.Contains ("scene asked for: levelselection", output);
 		Assert.Empty (Player.scene);
+
+		Start (3, 5, "click timer next_level");
+		Assert.Equal (5, PlayerPrefs.GetInt ("Level"));
+		Assert.Equal (4, PlayerPrefs.GetInt ("levelConditions"));
 	}
 
 	[Fact]
