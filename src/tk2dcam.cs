@@ -52,11 +52,10 @@ public class tk2dcam : MonoBehaviour {
 		count -= Time.deltaTime;
 		if (count < 0)
 			count = 0;
-		// Despite the names, these hold minutes and seconds: a count of 125.7 gives 2 and 5, shown
-		// as "02:05".
-		float calc_Seconds = Mathf.FloorToInt (count / 60);
-		float calc_Milliseconds = Mathf.FloorToInt(count % 60);
-		timer.text = string.Format("{0:00}:{1:00}", calc_Seconds, calc_Milliseconds);
+		// A count of 125.7 gives 2 minutes and 5 seconds, shown as "02:05".
+		float minutes = Mathf.FloorToInt (count / 60);
+		float seconds = Mathf.FloorToInt(count % 60);
+		timer.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 	void unityAdd()
 	{
