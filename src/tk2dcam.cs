@@ -29,7 +29,6 @@ public class tk2dcam : MonoBehaviour {
 	void Update () {
 
 		bool completed=GameObject.Find ("Police Car").GetComponent<CollisionScript> ().level_completed;
-		bool started=GameObject.Find ("timer").GetComponent<play>().levelStarted;
 		gameover=car.GetComponent<CollisionScript>().game_over;
 
 
