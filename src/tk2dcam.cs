@@ -70,15 +70,16 @@ public class tk2dcam : MonoBehaviour {
 		
 
 	/// <summary>
-	/// Does nothing while the car is collided. iTween stops when timeScale is 0, so del freezes
-	/// time only after 1 s, once the pause screen's 0.5 s delay and 0.25 s slide have finished.
+	/// Does nothing while the car is collided. iTween stops when timeScale is 0, so delayedFreeze
+	/// freezes time only after 1 s, once the pause screen's 0.5 s delay and 0.25 s slide have
+	/// finished.
 	/// </summary>
 	void pause_game()
 	{	if (!GameObject.Find ("Police Car").GetComponent<CollisionScript> ().collided) {
 			GameObject.Find ("Police Car").GetComponent<CollisionScript> ().paus = true;
 			Debug.Log ("hiding canvas");
 			car.GetComponent<CollisionScript> ().hideCanvas ();
-			StartCoroutine (del ());
+			StartCoroutine (delayedFreeze ());
 			AudioListener.pause = true;
 			iTween.MoveTo (GameObject.Find ("pause_screen"), iTween.Hash ("y", 0f, "time", 0.25f, "delay", 0.5f, "easetype", iTween.EaseType.linear));
 			map.SetActive (false);
@@ -88,7 +89,7 @@ public class tk2dcam : MonoBehaviour {
 		}
 
 	}
-	IEnumerator del()
+	IEnumerator delayedFreeze()
 	{
 		yield return new WaitForSeconds (1);
 		Time.timeScale = 0;
