@@ -42,8 +42,7 @@ public class play: MonoBehaviour {
 		if (level_id == 1) {
 			
 			car.GetComponent<Rigidbody> ().isKinematic = false;
-			Vector3 pos = new Vector3 (645f, 0.9f, 536.5f);
-			car.transform.position =pos;
+			car.transform.position = new Vector3 (645f, 0.9f, 536.5f);
 			car.transform.rotation = Quaternion.Euler (0f, 0f, 0f);
 			// GameObject.Find only sees active objects, so once this is deactivated "intermediate"
 			// cannot be found again.
@@ -77,8 +76,7 @@ public class play: MonoBehaviour {
 		// level 1 matches none of them.
 		if (level_id == 2) {
 
-			Vector3 pos = new Vector3 (464f, 0.9f, 416.0f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (464f, 0.9f, 416.0f);
 			car.transform.rotation = Quaternion.Euler (0f, 0f, 0f);
 			GameObject.Find ("intermediate").SetActive (true);
 			destIcon2.SetActive (false);
@@ -96,8 +94,7 @@ public class play: MonoBehaviour {
 		}
 		if (level_id == 3) {
 
-			Vector3 pos = new Vector3 (108.70f, 0.9f, 655.5f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (108.70f, 0.9f, 655.5f);
 			car.transform.rotation = Quaternion.Euler (0f, 90f, 0f);
 			GameObject.Find ("intermediate").SetActive (false);
 			destIcon2.SetActive (true);
@@ -115,8 +112,7 @@ public class play: MonoBehaviour {
 
 		if (level_id == 4) {
 
-			Vector3 pos = new Vector3 (660.5f, 0.9f, 525.30f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (660.5f, 0.9f, 525.30f);
 			car.transform.rotation = Quaternion.Euler (0f, 270f, 0f);
 			GameObject.Find ("intermediate").SetActive (true);
 			destIcon2.SetActive (false);
@@ -130,8 +126,7 @@ public class play: MonoBehaviour {
 		}
 
 		if (level_id == 5) {
-			Vector3 pos = new Vector3 (153.27f, 0.9f, 453.48f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (153.27f, 0.9f, 453.48f);
 			car.transform.rotation = Quaternion.Euler (0f, 270f, 0f);
 			destIcon2.SetActive (false);
 			// Find runs before SetActive(true), so "intermediate" must already be active in the
@@ -152,8 +147,7 @@ public class play: MonoBehaviour {
 
 		if (level_id == 6) {
 
-			Vector3 pos = new Vector3 (314.12f, 0.9f, 204.60f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (314.12f, 0.9f, 204.60f);
 			car.transform.rotation = Quaternion.Euler (0f, 90f, 0f);
 			destIcon2.SetActive (false);
 			GameObject.Find ("intermediate").SetActive (false);
@@ -165,8 +159,7 @@ public class play: MonoBehaviour {
 		}
 		if (level_id == 7) {
 
-			Vector3 pos = new Vector3 (384f, 0.9f, 540f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (384f, 0.9f, 540f);
 			car.transform.rotation = Quaternion.Euler (0f, 90f, 0f);
 			destIcon2.SetActive (false);
 			destIcon1.transform.parent = GameObject.Find ("intermediate").transform;
@@ -180,8 +173,7 @@ public class play: MonoBehaviour {
 
 		if (level_id == 8) {
 
-			Vector3 pos = new Vector3 (639.40f, 0.9f, 619.7f);
-			car.transform.position = pos;
+			car.transform.position = new Vector3 (639.40f, 0.9f, 619.7f);
 			car.transform.rotation = Quaternion.Euler (0f, 0f, 0f);
 			destIcon2.SetActive (false);
 			destIcon1.transform.parent = GameObject.Find ("intermediate").transform;
