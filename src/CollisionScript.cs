@@ -848,12 +848,12 @@ public class CollisionScript : MonoBehaviour {
 		} 
 	}
 
-	public UnityEngine.GameObject map;
-    public UnityEngine.GameObject car;
-	public UnityEngine.GameObject instant_car;
-	public UnityEngine.GameObject fadeImg;
-	public UnityEngine.GameObject destIcon;
-	public UnityEngine.GameObject destIcon2;
+	public GameObject map;
+	public GameObject car;
+	public GameObject instant_car;
+	public GameObject fadeImg;
+	public GameObject destIcon;
+	public GameObject destIcon2;
 	public float tranparancy;
 	/// <summary>
 	/// Fade-in counter. It must start at 1 to match the fully opaque end of fadeOut.
