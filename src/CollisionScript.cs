@@ -802,7 +802,7 @@ public class CollisionScript : MonoBehaviour {
 		Color colr = fadeImg.GetComponent<Image> ().color;
 		// tranparancy is a running total that is only reset when fadeIn finishes, so a second fade
 		// started before then begins partway up.
-		tranparancy = tranparancy + (0.1f);
+		tranparancy = tranparancy + 0.1f;
 		colr.a = tranparancy;
 		fadeImg.GetComponent<Image> ().color = colr;
 
@@ -824,7 +824,7 @@ public class CollisionScript : MonoBehaviour {
 		// Lowers alpha by 0.1 every 0.15 s, going from 1 to about 0 in roughly 1.5 s.
 		yield return new WaitForSeconds(0.15f);
 		Color colr = fadeImg.GetComponent<Image> ().color;
-		tranparancy1 = tranparancy1 - (0.1f);
+		tranparancy1 = tranparancy1 - 0.1f;
 		colr.a = tranparancy1;
 		fadeImg.GetComponent<Image> ().color = colr;
 
