@@ -242,7 +242,8 @@ public class play: MonoBehaviour {
 	{
 		TsAdsManager.ShowAdmobInterstitial ();
 		TsAdsManager.VisibleAdmob ();
-		// Reset before loading, because timeScale and the audio pause carry over into the menu scene.
+		// Reset before loading, because timeScale and the audio pause carry over into the menu
+		// scene.
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		Application.LoadLevel("menu");
